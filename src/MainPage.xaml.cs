@@ -121,14 +121,15 @@ namespace Food_grams1
         private void lt1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ListBox temp = (ListBox)sender;
-            // Selection is not cleared after navigating, so tapping the already selected item
-            // raises no SelectionChanged and does not open the page again.
+            // The selection is cleared after navigating, so the same item can be tapped again; the
+            // SelectionChanged that clearing raises gives null, which is skipped.
             fenlei ft = (fenlei)temp.SelectedItem;
             if (ft != null)
             {
                 // The name is appended without escaping; detail reads it back as the names key and
                 // matches it against the XML.
                 NavigationService.Navigate(new Uri("/detail.xaml?names=" + ft.foodfenlei, UriKind.Relative));
+                temp.SelectedItem = null;
             }
         }
     }

@@ -57,4 +57,12 @@ public class PhoneTests
     {
         Assert.Equal(list, After("open /detail.xaml"));
     }
+
+    [Fact]
+    public void TheSameCategory_OpensAgainAfterBack()
+    {
+        Assert.Equal("猪", After("tap 0")[1]);
+        After("back");
+        Assert.Equal(["Food grams", "猪"], After("tap 0")[..2]);
+    }
 }
