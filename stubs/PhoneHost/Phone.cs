@@ -55,7 +55,7 @@ public class Phone
         string[] words = command.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
         Step(() =>
         {
-            ListBox list = (app.RootFrame.Content?.Elements.OfType<ListBox>().FirstOrDefault());
+            ListBox list = app.RootFrame.Content?.Elements.OfType<ListBox>().FirstOrDefault();
             if (words is ["tap", var n] && int.TryParse(n, out int index) && index >= 0 && index < list?.Items.Count)
                 list.SelectedItem = list.Items[index];
             else if (words is ["back"] && app.RootFrame.CanGoBack)
