@@ -20,7 +20,7 @@ namespace Food_grams1
             InitializeComponent();
         }
         // A collection for fooddata objects
-        public ObservableCollection<fooddata> studentCollection
+        public ObservableCollection<fooddata> foodCollection
         {
             get;
             private set;
@@ -28,21 +28,21 @@ namespace Food_grams1
         private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
         {
             // Get the value of title page.
-            string temp = string.Empty;
+            string foodfenlei = string.Empty;
             // The value is read on every Loaded, so returning to this page reloads the file and
             // rebuilds the list.
             IDictionary<string, string> queryStrings = NavigationContext.QueryString;
-            queryStrings.TryGetValue("names", out temp);
-            // TryGetValue sets temp to null when names is absent; the page then goes back instead
+            queryStrings.TryGetValue("names", out foodfenlei);
+            // TryGetValue sets foodfenlei to null when names is absent; the page then goes back instead
             // of showing an empty list.
-            if (temp != null)
+            if (foodfenlei != null)
             {
-                PageTitle.Text = temp;
+                PageTitle.Text = foodfenlei;
 
                 //获取XML文件流
                 XDocument xdoc = XDocument.Load("Foods.xml");
 
-                studentCollection = new ObservableCollection<fooddata>();
+                foodCollection = new ObservableCollection<fooddata>();
                 //查询所有节点元素  
                 fooddata fd;
                 // Expects a Food root with datas elements each holding name, content1 and
@@ -51,15 +51,15 @@ namespace Food_grams1
                 {
                     // Both sides are trimmed, so whitespace around names in the XML does not
                     // prevent a match; a category with no matching entry gives an empty list.
-                    if (temp.Trim() == xe.Element("name").Value.Trim())
+                    if (foodfenlei.Trim() == xe.Element("name").Value.Trim())
                     {
                         fd= new fooddata();
                         fd.foodtyppe = xe.Element("content1").Value;
                         fd.fooddetail = xe.Element("content2").Value;
-                        studentCollection.Add(fd);
+                        foodCollection.Add(fd);
                     }
                 }
-                l1.ItemsSource = studentCollection;
+                l1.ItemsSource = foodCollection;
 
             }
             else
