@@ -17,9 +17,9 @@ namespace Food_grams1
             InitializeComponent();
             // Always true after construction and never cleared, so the list is rebuilt on every
             // Loaded event, including after returning from the detail page.
-            iflogin = true;
+            ifinit = true;
         }
-        bool iflogin;
+        bool ifinit;
         List<fenlei> fl = new List<fenlei>();
         fenlei flitem;
         /// <summary>
@@ -28,8 +28,8 @@ namespace Food_grams1
         /// </summary>
         private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
         {
-            // Because iflogin is never set false, this branch runs on every load.
-            if (iflogin)
+            // Because ifinit is never set false, this branch runs on every load.
+            if (ifinit)
             {
                 // 初始化数据。
                 fl.Clear();
@@ -120,16 +120,16 @@ namespace Food_grams1
         /// </summary>
         private void lt1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ListBox temp = (ListBox)sender;
+            ListBox listBox = (ListBox)sender;
             // The selection is cleared after navigating, so the same item can be tapped again; the
             // SelectionChanged that clearing raises gives null, which is skipped.
-            fenlei ft = (fenlei)temp.SelectedItem;
+            fenlei ft = (fenlei)listBox.SelectedItem;
             if (ft != null)
             {
                 // The name is appended without escaping; detail reads it back as the names key and
                 // matches it against the XML.
                 NavigationService.Navigate(new Uri("/detail.xaml?names=" + ft.foodfenlei, UriKind.Relative));
-                temp.SelectedItem = null;
+                listBox.SelectedItem = null;
             }
         }
     }
